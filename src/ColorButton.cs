@@ -94,7 +94,8 @@ namespace ColorButtonApp
 			
 			// Drawn after the fill so the caption stays on top. The +1 matches the one-pixel
 			// inset.
-			e.Graphics.DrawString(Text, Font, new SolidBrush(ForeColor), x + 1, y + 1);
+			using (SolidBrush textBrush = new SolidBrush(ForeColor))
+				e.Graphics.DrawString(Text, Font, textBrush, x + 1, y + 1);
 		}
 		
 		protected void PaintNormalState(Graphics g)
@@ -108,9 +109,11 @@ namespace ColorButtonApp
 			                                              
 		   	brush = new LinearGradientBrush(rectclientrect, m_color1, m_color2, mode); // Configurando gradiente da cor do botão modo Asc
 		   	g.FillRectangle(brush, rectclientrect); // Preenche o retângulo com o gradiente
+		   	brush.Dispose();
 
 			// Desenha a borda do botão
-			g.DrawRectangle(new Pen(m_color2, 1), rectclientrect);
+			using (Pen pen = new Pen(m_color2, 1))
+				g.DrawRectangle(pen, rectclientrect);
 		}
 		
 		protected void PaintHoverState(Graphics g)
@@ -123,9 +126,11 @@ namespace ColorButtonApp
 		   	// Colours swapped so the gradient runs the other way while hovered.
 		   	brush = new LinearGradientBrush(rectclientrect, m_color2, m_color1, mode); // Configurando gradiente da cor do botão
 		   	g.FillRectangle(brush, rectclientrect); // Preenche o retângulo com o gradiente
+		   	brush.Dispose();
 
 			// Desenha a borda do botão
-			g.DrawRectangle(new Pen(m_color2, 1), rectclientrect);
+			using (Pen pen = new Pen(m_color2, 1))
+				g.DrawRectangle(pen, rectclientrect);
 		}
 		
 		protected void PaintClickedState(Graphics g)
@@ -138,9 +143,11 @@ namespace ColorButtonApp
 		   	// Same colour at both ends gives a flat fill while pressed.
 		   	brush = new LinearGradientBrush(rectclientrect, m_color2, m_color2, mode); // Configurando gradiente da cor do botão
 		   	g.FillRectangle(brush, rectclientrect); // Preenche o retângulo com o gradiente
+		   	brush.Dispose();
 
 			// Desenha a borda do botão
-			g.DrawRectangle(new Pen(m_color2, 1), rectclientrect);
+			using (Pen pen = new Pen(m_color2, 1))
+				g.DrawRectangle(pen, rectclientrect);
 		}
 		
 		protected override void OnMouseLeave(EventArgs e)
